@@ -165,7 +165,7 @@ public class MonkeyScript : MonoBehaviour {
 
 		FileHandling.FileIO.SetInt("life",2);
 		FileHandling.FileIO.SetInt("points",0);
-		PlayerPrefs.Save();
+		FileHandling.FileIO.Flush();
 
 	}
 
