@@ -29,7 +29,8 @@ public class GameTests : IDisposable
 		return output.ToString();
 	}
 
-	static string[] Statuses(string output) => output.Split('\n').Where(line => line.StartsWith("scene ") && line.Contains(" | ")).ToArray();
+	static string[] Lines(string output, string start) => output.Split('\n').Where(line => line.StartsWith(start)).ToArray();
+	static string[] Statuses(string output) => Lines(output, "scene ").Where(line => line.Contains(" | ")).ToArray();
 
 	static void Save(int life, int points)
 	{
@@ -57,8 +58,7 @@ public class GameTests : IDisposable
 		Assert.Contains("fuel 95% | position (0, 2.55) velocity (0, 5) | animator  |", statuses[1]);
 		Assert.Contains("fuel 90% | position (-1.53, 7.55) velocity (-3, 5) | animator left |", statuses[2]);
 		Assert.Contains("fuel 85% | position (-3, 12.55) velocity (0, 5) | animator right |", statuses[3]);
-		var sounds = output.Split('\n').Where(line => line.StartsWith("sound"));
-		Assert.Equal(new[] { "sound powerSound x5", "sound powerSound x1", "sound powerSound x2" }, sounds);
+		Assert.Equal(new[] { "sound powerSound x5", "sound powerSound x1", "sound powerSound x2" }, Lines(output, "sound"));
 	}
 
 	[Fact]
@@ -84,8 +84,8 @@ public class GameTests : IDisposable
 	public void Job4_PickupsAddPointsAndLivesAndAreDestroyedWithTheCollectSound()
 	{
 		string output = Play("level 2", "trigger Fruit", "trigger life", "trigger bana");
-		Assert.Equal(3, output.Split('\n').Count(line => line == "sound FruitCollectSound x1"));
-		Assert.Contains("destroyed Fruit\ndestroyed life\ndestroyed bana", string.Join("\n", output.Split('\n').Where(line => line.StartsWith("destroyed"))));
+		Assert.Equal(3, Lines(output, "sound FruitCollectSound x1").Length);
+		Assert.Equal(new[] { "destroyed Fruit", "destroyed life", "destroyed bana" }, Lines(output, "destroyed"));
 		Assert.Equal(new[] { "0 Points:100", "1 Points:100", "1 Points:200" }, Statuses(output).Skip(1).Select(line => line.Split(" | ")[1]));
 	}
 
@@ -93,14 +93,14 @@ public class GameTests : IDisposable
 	public void Job5_TheBananaQuotaSpawnsTheExitAndBarsOnce()
 	{
 		string output = Play("level 1", "trigger bana", "trigger bana");
-		Assert.Equal(new[] { "spawned aviObj0(Clone)", "spawned bary0(Clone)", "spawned bary1(Clone)", "spawned bary2(Clone)" }, output.Split('\n').Where(line => line.StartsWith("spawned")));
+		Assert.Equal(new[] { "spawned aviObj0(Clone)", "spawned bary0(Clone)", "spawned bary1(Clone)", "spawned bary2(Clone)" }, Lines(output, "spawned"));
 	}
 
 	[Fact]
 	public void Job5_LevelsWithALifePickupSpawnItAtTheirOwnCount()
 	{
 		string output = Play("level 10", "trigger bana", "trigger bana", "trigger bana");
-		Assert.Equal(new[] { "spawned lifeObj3(Clone)" }, output.Split('\n').Where(line => line.StartsWith("spawned")));
+		Assert.Equal(new[] { "spawned lifeObj3(Clone)" }, Lines(output, "spawned"));
 	}
 
 	[Fact]
@@ -160,9 +160,8 @@ public class GameTests : IDisposable
 	public void Job10_WithOneLifeTheAdMobAdComesFirstThenAppLovinAndChartboostTakeTurns()
 	{
 		Save(1, 0);
-		var ads = Play("level 1", "press Escape", "touch 330 220 0.02", "press Escape", "touch 330 220 0.02", "press Escape", "level 2", "collide boundry 0")
-			.Split('\n').Where(line => line.StartsWith("ad:"));
-		Assert.Equal(new[] { "ad: AdMob interstitial shown", "ad: AppLovin interstitial shown", "ad: Chartboost interstitial shown at Default", "ad: AdMob interstitial shown" }, ads);
+		string output = Play("level 1", "press Escape", "touch 330 220 0.02", "press Escape", "touch 330 220 0.02", "press Escape", "level 2", "collide boundry 0");
+		Assert.Equal(new[] { "ad: AdMob interstitial shown", "ad: AppLovin interstitial shown", "ad: Chartboost interstitial shown at Default", "ad: AdMob interstitial shown" }, Lines(output, "ad:"));
 	}
 
 	[Fact]
