@@ -130,8 +130,7 @@ public class Play
 				}
 			}
 			All("Update");
-			GUI.drawn.Clear();
-			All("OnGUI");
+			Repaint();
 			Input.down.Clear();
 			if (Application.levelToLoad != null)
 			{
@@ -143,8 +142,7 @@ public class Play
 	// One line read from the stand-in, after an OnGUI pass of its own as Unity repaints.
 	void Status()
 	{
-		GUI.drawn.Clear();
-		All("OnGUI");
+		Repaint();
 		string status = "scene " + Application.loadedLevel;
 		if (monkey)
 		{
@@ -156,6 +154,13 @@ public class Play
 				+ " | buttons " + Drawn("button");
 		}
 		Console.WriteLine(status + (Time.timeScale == 0 ? " | paused" : ""));
+	}
+
+	// An OnGUI pass; the stand-in keeps what it drew.
+	void Repaint()
+	{
+		GUI.drawn.Clear();
+		All("OnGUI");
 	}
 
 	void All(string message)
