@@ -223,6 +223,15 @@ namespace UnityEngine
 		public GUIStyleState normal = new GUIStyleState();
 	}
 
+	public enum EventType { Layout, Repaint }
+
+	// The event an OnGUI pass answers; the host sets its type.
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
+	}
+
 	// Keeps what an OnGUI pass drew (kind, label text or texture name, rect) for the host to read.
 	public static class GUI
 	{

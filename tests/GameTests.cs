@@ -72,7 +72,9 @@ public class GameTests : IDisposable
 	[Fact]
 	public void Job3_OnScreenButtonsFlyLikeTheKeysAndAreHiddenWhileDead()
 	{
-		var output = Statuses(Play("level 1", "touch 730 60 1", "touch 50 60 1", "touch 150 60 1"));
+		string played = Play("level 1", "touch 730 60 1", "touch 50 60 1", "touch 150 60 1");
+		Assert.Contains("sound powerSound x50" + Environment.NewLine + "scene 1", played);
+		var output = Statuses(played);
 		Assert.Contains("fuel 95% | position (0, 2.45) velocity (0, 5) | animator  | buttons right left jumpi", output[1]);
 		Assert.Contains("fuel 90% | position (-1.47, 7.45) velocity (-3, 5) | animator left |", output[2]);
 		Assert.Contains("fuel 85% | position (-3, 12.45) velocity (0, 5) | animator right |", output[3]);

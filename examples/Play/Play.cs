@@ -156,11 +156,15 @@ public class Play
 		Console.WriteLine(status + (Time.timeScale == 0 ? " | paused" : ""));
 	}
 
-	// An OnGUI pass; the stand-in keeps what it drew.
+	// The OnGUI passes Unity makes a frame, layout then repaint; the stand-in keeps what the repaint drew.
 	void Repaint()
 	{
-		GUI.drawn.Clear();
-		All("OnGUI");
+		foreach (var type in new[] { EventType.Layout, EventType.Repaint })
+		{
+			GUI.drawn.Clear();
+			Event.current.type = type;
+			All("OnGUI");
+		}
 	}
 
 	void All(string message)

@@ -608,7 +608,7 @@ if(!dead)
 		GUI.RepeatButton (buttonLeft, left);
 		Rect buttonJump = new Rect (Screen.width*0.85f, Screen.height*0.7f, Screen.width*0.13f, Screen.height*0.35f);
 		GUI.RepeatButton (buttonJump, jumpi);
-		if(!dead && fuel>0)
+		if(!dead && fuel>0 && Event.current.type==EventType.Repaint)
 		{
 				foreach(Touch toi in Input.touches)
 				{ 
