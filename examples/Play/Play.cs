@@ -139,7 +139,7 @@ public class Play
 		}
 	}
 
-	// One line read from the stand-in, after an OnGUI pass of its own as Unity repaints.
+	// One line read from the stand-in, after a frame's OnGUI passes of its own, as Unity repaints.
 	void Status()
 	{
 		Repaint();
