@@ -22,9 +22,9 @@ public class MonkeyScript : MonoBehaviour {
 	private int given8=4;	
 	private int given9=5;
 	private int given10=3;
-	private int life3=2;	
-	private int life5=3;
-	private int life6=2;
+	private int lifeBananas3=2;	
+	private int lifeBananas5=3;
+	private int lifeBananas6=2;
     public Texture2D progressBarEmpty;
     public Texture2D progressBarFull;
 	public Texture2D Home;
@@ -32,14 +32,14 @@ public class MonkeyScript : MonoBehaviour {
 	public Texture2D points;
 	public Texture2D mon;
 	public Texture2D effect;
-	private bool yri=false;
+	private bool landingArmed=false;
 	private bool dead=false;
 	private bool bari=false;
 	private bool cari=false;
-	private float emtt;
-	private bool bared=false;
+	private float landedTime;
+	private bool landed=false;
 	private Animator anim;
-	private bool adda;
+	private bool adReceived;
 	public GameObject[] aviObj;
 	private int banana=0;
 	private float guiTimer=0.0f;
@@ -47,14 +47,14 @@ public class MonkeyScript : MonoBehaviour {
 	private bool once1=true;
 	private bool once2=true;
 	private bool once=true;
-	private bool now=false;
+	private bool respawned=false;
 	public AudioClip CrashSound;
 	public GameObject[] lifeObj;
-	private bool backed=false;
+	private bool paused=false;
 	public ParticleSystem jetpack,rjetpack,ljetpack;
 	public GameObject [] bary;
 	public Texture2D right,left,jumpi;
-	private bool addCount=true;
+	private bool appLovinNext=true;
 
 
 	void OnTriggerEnter2D(Collider2D collider) {
@@ -73,7 +73,7 @@ public class MonkeyScript : MonoBehaviour {
 		}
 		if(collider.gameObject.CompareTag("trig"))
 		{
-			yri=true;	
+			landingArmed=true;	
 		}
 		if(collider.gameObject.CompareTag("bana"))
 		{
@@ -100,10 +100,10 @@ public class MonkeyScript : MonoBehaviour {
 			{			
 				dead=true;			
 			}
-			else if(yri)
+			else if(landingArmed)
 			{
 				AudioSource.PlayClipAtPoint(baria,transform.position);
-				bared=true;
+				landed=true;
 			}
 			else
 			{
@@ -135,12 +135,12 @@ public class MonkeyScript : MonoBehaviour {
 	public void HandleReceivedAd()
 	{
 		print ("HandleReceivedAd event received");
-	adda=true;
+	adReceived=true;
 	}
 	
 	public void HandleFailedToReceiveAd(string message)
 	{
-		adda=false;
+		adReceived=false;
 	}
 	
 	// Use this for initialization
@@ -173,25 +173,25 @@ public class MonkeyScript : MonoBehaviour {
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-			backed=true;
-			if(life ==1 && adda)
+			paused=true;
+			if(life ==1 && adReceived)
 			{
 				Debug.Log("Life 1 in back");
 				GoogleMobileAdsPlugin.ShowInterstitial(); 
-				adda=false;
+				adReceived=false;
 			}
 			else
 			{
 				Debug.Log("Life not 1 in back");
-				if(addCount)
+				if(appLovinNext)
 				{
 					AppLovin.ShowInterstitial();
-					addCount=false;
+					appLovinNext=false;
 				}
 				else
 				{
 					Chartboost.CBBinding.showInterstitial("Default");
-					addCount=true;
+					appLovinNext=true;
 				}
 			}
 		}
@@ -205,20 +205,20 @@ public class MonkeyScript : MonoBehaviour {
 				if(life ==1)
 				{
 					Debug.Log("Life 1 in dead once");
-					if(adda)
+					if(adReceived)
 					{
 						GoogleMobileAdsPlugin.ShowInterstitial(); 
-						adda=false;
+						adReceived=false;
 					}
-					else if(addCount)
+					else if(appLovinNext)
 					{
 						AppLovin.ShowInterstitial();
-						addCount=false;
+						appLovinNext=false;
 					}
 					else
 					{
 						Chartboost.CBBinding.showInterstitial("Default");
-						addCount=true;
+						appLovinNext=true;
 					}
 				}
 			}
@@ -246,7 +246,7 @@ public class MonkeyScript : MonoBehaviour {
 	}
 	if(Application.loadedLevel==3)
 	{
-		if(banana==life3 && once1)
+		if(banana==lifeBananas3 && once1)
 		{
 			GameObject varc=(GameObject)Instantiate(lifeObj[0]);
 			once1=false;
@@ -278,7 +278,7 @@ public class MonkeyScript : MonoBehaviour {
 	}
 	if(Application.loadedLevel==6)
 	{
-			if(banana==life3 && once1)
+			if(banana==lifeBananas3 && once1)
 			{
 				GameObject varc=(GameObject)Instantiate(lifeObj[1]);
 				once1=false;
@@ -302,7 +302,7 @@ public class MonkeyScript : MonoBehaviour {
 	}
 	if(Application.loadedLevel==8)
 	{
-			if(banana==life3 && once1)
+			if(banana==lifeBananas3 && once1)
 			{
 				GameObject varc=(GameObject)Instantiate(lifeObj[2]);
 				once1=false;
@@ -319,7 +319,7 @@ public class MonkeyScript : MonoBehaviour {
 	if(Application.loadedLevel==9 )
 	{
 
-				if(banana==life6 && once1)
+				if(banana==lifeBananas6 && once1)
 				{
 					GameObject varc=(GameObject)Instantiate(lifeObj[4]);
 			
@@ -338,7 +338,7 @@ public class MonkeyScript : MonoBehaviour {
 	} 
 	if(Application.loadedLevel==10)
 		{
-				if(banana==life5 && once1)
+				if(banana==lifeBananas5 && once1)
 			{
 					GameObject varc=(GameObject)Instantiate(lifeObj[3]);			
 					once1=false;
@@ -369,7 +369,7 @@ public class MonkeyScript : MonoBehaviour {
 							{
 								anim.SetBool("die",false);
 								anim.SetBool("left",true);
-								now=true;
+								respawned=true;
 							extraTimer-=Time.deltaTime;
 								if(Application.loadedLevel==1 )
 								{
@@ -446,21 +446,21 @@ public class MonkeyScript : MonoBehaviour {
 							fuel=1000;
 							life-=1;
 							dead=false;
-							yri=false;
+							landingArmed=false;
 							once=true;
-							bared=false;
+							landed=false;
 							guiTimer=0;
 							extraTimer=1.8f;
-							now=false;
+							respawned=false;
 							once2=true;
 								}
 							}
 						}
 				}
-		if(bared)
+		if(landed)
 			{
 				timer-=Time.deltaTime;
-				emtt+=Time.deltaTime;
+				landedTime+=Time.deltaTime;
 			if(timer<0)
 			{
 				FileHandling.FileIO.SetInt("life",life);
@@ -520,18 +520,18 @@ public class MonkeyScript : MonoBehaviour {
 		myStyle.fontStyle = FontStyle.Bold;
 		myStyle.normal.textColor = Color.black;
 		
-		Rect barUpRect = new Rect (Screen.width*0.02f, Screen.height*0.02f, Screen.width*0.05f, Screen.height*0.05f);
+		Rect lifeIconRect = new Rect (Screen.width*0.02f, Screen.height*0.02f, Screen.width*0.05f, Screen.height*0.05f);
 
-		Rect barUp = new Rect (Screen.width*0.08f, Screen.height*0.02f, Screen.width*0.05f, Screen.height*0.05f);
-		GUI.DrawTexture (barUpRect , mon);
-		GUI.Label (barUp, life.ToString(),myStyle);
+		Rect lifeLabelRect = new Rect (Screen.width*0.08f, Screen.height*0.02f, Screen.width*0.05f, Screen.height*0.05f);
+		GUI.DrawTexture (lifeIconRect , mon);
+		GUI.Label (lifeLabelRect, life.ToString(),myStyle);
 
 		GUI.color = new Color(1, 1, 1,0.5f);
 		
-		Rect barDownRect = new Rect (Screen.width*0.78f, Screen.height*0.02f, Screen.width*0.2f, Screen.height*0.06f);
-		Rect barDown = new Rect (Screen.width*0.78f, Screen.height*0.02f, Screen.width*0.0002f*fuel, Screen.height*0.06f); 
-		GUI.DrawTexture (barDownRect, progressBarEmpty);
-		GUI.DrawTexture (barDown, progressBarFull);
+		Rect fuelBarRect = new Rect (Screen.width*0.78f, Screen.height*0.02f, Screen.width*0.2f, Screen.height*0.06f);
+		Rect fuelFillRect = new Rect (Screen.width*0.78f, Screen.height*0.02f, Screen.width*0.0002f*fuel, Screen.height*0.06f); 
+		GUI.DrawTexture (fuelBarRect, progressBarEmpty);
+		GUI.DrawTexture (fuelFillRect, progressBarFull);
 
 		Rect pointRect= new Rect (Screen.width*0.6f, Screen.height*0.018f, Screen.width*0.05f, Screen.height*0.05f);
 		GUI.Label (pointRect, "Points:"+point.ToString(),myStyle);
@@ -541,29 +541,29 @@ public class MonkeyScript : MonoBehaviour {
 		{
 			if(guiTimer < 1.5)
 			{
-				Color bred=GUI.color;
-				bred.a=guiTimer/2;
-				GUI.color=bred;
+				Color fade=GUI.color;
+				fade.a=guiTimer/2;
+				GUI.color=fade;
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),effect);
 			}
-			if(extraTimer > 0 && now)
+			if(extraTimer > 0 && respawned)
 			{
-				Color bred=GUI.color;
-				bred.a=extraTimer/2;
-				GUI.color=bred;
+				Color fade=GUI.color;
+				fade.a=extraTimer/2;
+				GUI.color=fade;
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),effect);
 			}
 
 		}
-		if(bared)
+		if(landed)
 		{
-			Color bred=GUI.color;
-			bred.a=emtt/2;
-			GUI.color=bred;
+			Color fade=GUI.color;
+			fade.a=landedTime/2;
+			GUI.color=fade;
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),effect);
 		}
 
-					if(backed)
+					if(paused)
 					{	
 						AudioListener.pause=true;
 						AudioListener.volume=0;
@@ -577,7 +577,7 @@ public class MonkeyScript : MonoBehaviour {
 							AudioListener.pause=false;
 							AudioListener.volume=1;
 							Time.timeScale=1;
-							backed=false;
+							paused=false;
 						}
 						if(GUI.Button(new Rect(Screen.width*0.52f,Screen.height*0.48f,Screen.width*0.12f,Screen.height*0.12f),Home))
 						{
@@ -585,7 +585,7 @@ public class MonkeyScript : MonoBehaviour {
 							AudioListener.volume=1;
 							Time.timeScale=1;
 							Application.LoadLevel(0);
-							backed=false;
+							paused=false;
 						}
 					}
 
@@ -610,12 +610,12 @@ if(!dead)
 		GUI.RepeatButton (buttonJump, jumpi);
 		if(!dead && fuel>0 && Event.current.type==EventType.Repaint)
 		{
-				foreach(Touch toi in Input.touches)
+				foreach(Touch touch in Input.touches)
 				{ 
-					Vector2 te=toi.position;
-					te.y = (Screen.height - te.y);
+					Vector2 touchPoint=touch.position;
+					touchPoint.y = (Screen.height - touchPoint.y);
 					
-					if(buttonRight.Contains(te))
+					if(buttonRight.Contains(touchPoint))
 					{
 						fuel-=1;
 						AudioSource.PlayClipAtPoint(powerSound,transform.position);
@@ -624,7 +624,7 @@ if(!dead)
 						anim.SetBool("left",false);
 						anim.SetBool("right",true);
 					}
-					if(buttonLeft.Contains(te))
+					if(buttonLeft.Contains(touchPoint))
 					{
 						fuel-=1;
 						AudioSource.PlayClipAtPoint(powerSound,transform.position);
@@ -634,7 +634,7 @@ if(!dead)
 						anim.SetBool("left",true);
 
 					}
-					if(buttonJump.Contains(te))
+					if(buttonJump.Contains(touchPoint))
 					{
 						fuel-=1;
 						AudioSource.PlayClipAtPoint(powerSound,transform.position);
