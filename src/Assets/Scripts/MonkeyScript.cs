@@ -402,7 +402,7 @@ public class MonkeyScript : MonoBehaviour {
 								if(Application.loadedLevel==5 )
 								{
 				
-								rigidbody2D.isKinematic=true;;
+								rigidbody2D.isKinematic=true;
 									transform.position= new Vector2(-6.24f,3.19f);
 								rigidbody2D.isKinematic=false;
                              }

@@ -57,7 +57,7 @@ class SaveFile {
             Stream stream = File.Open("test1.txt", FileMode.Open, FileAccess.Read);
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new PrimitiveBinder();
-            object obj = (object)formatter.Deserialize(stream);
+            object obj = formatter.Deserialize(stream);
             stream.Close();
 
             return obj;
@@ -77,7 +77,7 @@ class SaveFile {
             Stream stream = File.Open("test2.txt", FileMode.Open, FileAccess.Read);
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new PrimitiveBinder();
-            object obj = (object)formatter.Deserialize(stream);
+            object obj = formatter.Deserialize(stream);
             stream.Close();
 
             return obj;
