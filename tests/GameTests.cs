@@ -9,7 +9,7 @@ using Xunit;
 // The stand-in's state is static, as Unity's is.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each job of shared/JOBS.md, played through the example host with the commands a person types.
+// Each job of the game, played through the example host with the commands a person types.
 public class GameTests : IDisposable
 {
 	public GameTests() => Dispose();
@@ -40,7 +40,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job1_StartReadsTheSavedProgressLogsTheScreenAndRequestsAnAd()
+	public void StartReadsTheSavedProgressLogsTheScreenAndRequestsAnAd()
 	{
 		Save(3, 400);
 		string output = Play("level 5");
@@ -51,7 +51,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job2_ArrowKeysPushTheMonkeyAndCostFuelWithThePowerSoundAtItsSteps()
+	public void ArrowKeysPushTheMonkeyAndCostFuelWithThePowerSoundAtItsSteps()
 	{
 		string output = Play("level 1", "hold UpArrow 1", "hold LeftArrow 1", "hold RightArrow 1");
 		var statuses = Statuses(output);
@@ -62,7 +62,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job2_NothingFliesOnceOutOfFuelOrDead()
+	public void NothingFliesOnceOutOfFuelOrDead()
 	{
 		Assert.Matches(@"fuel 0% \| position \(0, [\d.]+\) velocity \(0, 100\)", Statuses(Play("level 1", "hold UpArrow 21")).Last());
 		Save(2, 0);
@@ -70,7 +70,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job3_OnScreenButtonsFlyLikeTheKeysAndAreHiddenWhileDead()
+	public void OnScreenButtonsFlyLikeTheKeysAndAreHiddenWhileDead()
 	{
 		string played = Play("level 1", "touch 730 60 1", "touch 50 60 1", "touch 150 60 1");
 		Assert.Contains("sound powerSound x50" + Environment.NewLine + "scene 1", played);
@@ -83,7 +83,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job4_PickupsAddPointsAndLivesAndAreDestroyedWithTheCollectSound()
+	public void PickupsAddPointsAndLivesAndAreDestroyedWithTheCollectSound()
 	{
 		string output = Play("level 2", "trigger Fruit", "trigger life", "trigger bana");
 		Assert.Equal(3, Lines(output, "sound FruitCollectSound x1").Length);
@@ -92,21 +92,21 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job5_TheBananaQuotaSpawnsTheExitAndBarsOnce()
+	public void TheBananaQuotaSpawnsTheExitAndBarsOnce()
 	{
 		string output = Play("level 1", "trigger bana", "trigger bana");
 		Assert.Equal(new[] { "spawned aviObj0(Clone)", "spawned bary0(Clone)", "spawned bary1(Clone)", "spawned bary2(Clone)" }, Lines(output, "spawned"));
 	}
 
 	[Fact]
-	public void Job5_LevelsWithALifePickupSpawnItAtTheirOwnCount()
+	public void LevelsWithALifePickupSpawnItAtTheirOwnCount()
 	{
 		string output = Play("level 10", "trigger bana", "trigger bana", "trigger bana");
 		Assert.Equal(new[] { "spawned lifeObj3(Clone)" }, Lines(output, "spawned"));
 	}
 
 	[Fact]
-	public void Job6_ACrashRespawnsTheMonkeyAndCostsALife()
+	public void ACrashRespawnsTheMonkeyAndCostsALife()
 	{
 		Save(2, 0);
 		var output = Play("level 2", "collide boundry 0", "wait 1.5", "wait 2");
@@ -122,7 +122,7 @@ public class GameTests : IDisposable
 	[InlineData("collide Hurdles 0")]
 	[InlineData("collide objy 1")]
 	[InlineData("trigger trig", "collide objy 3")]
-	public void Job6_CrashesWithNoLivesLeftGoToTheMenu(params string[] commands)
+	public void CrashesWithNoLivesLeftGoToTheMenu(params string[] commands)
 	{
 		string output = Play(new[] { "level 1" }.Concat(commands).ToArray());
 		Assert.Contains("sound CrashSound x1", output);
@@ -130,7 +130,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job7_AGentleLandingSavesAndLoadsTheNextLevel()
+	public void AGentleLandingSavesAndLoadsTheNextLevel()
 	{
 		Save(2, 300);
 		string output = Play("level 1", "trigger Fruit", "trigger trig", "collide objy 1", "wait 1.5");
@@ -141,7 +141,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job8_TheHudShowsLivesFuelAndPoints()
+	public void TheHudShowsLivesFuelAndPoints()
 	{
 		Save(3, 700);
 		string status = Statuses(Play("level 1", "hold RightArrow 5")).Last();
@@ -149,7 +149,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job9_EscapePausesResumeGoesOnAndHomeGoesToTheMenu()
+	public void EscapePausesResumeGoesOnAndHomeGoesToTheMenu()
 	{
 		var output = Play("level 1", "press Escape", "hold UpArrow 1", "touch 330 220 0.02", "press Escape", "touch 460 220 0.02");
 		var statuses = Statuses(output);
@@ -159,7 +159,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job10_WithOneLifeTheAdMobAdComesFirstThenAppLovinAndChartboostTakeTurns()
+	public void WithOneLifeTheAdMobAdComesFirstThenAppLovinAndChartboostTakeTurns()
 	{
 		Save(1, 0);
 		string output = Play("level 1", "press Escape", "touch 330 220 0.02", "press Escape", "touch 330 220 0.02", "press Escape", "level 2", "collide boundry 0");
@@ -167,14 +167,14 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job11_QuitSavesTwoLivesAndNoPointsForTheNextLaunch()
+	public void QuitSavesTwoLivesAndNoPointsForTheNextLaunch()
 	{
 		Save(5, 300);
 		Assert.StartsWith("scene 1 | 2 Points:0 |", Statuses(Play("level 4", "quit", "level 1")).Last());
 	}
 
 	[Fact]
-	public void Job12_ASaveFileHoldingMoreThanASimpleValueIsRefused()
+	public void ASaveFileHoldingMoreThanASimpleValueIsRefused()
 	{
 		Assert.Equal(0, FileIO.GetInt("life"));
 		using (var file = File.Create("test1.txt"))
@@ -185,13 +185,13 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void Job13_TheJetpackParticlesDrawOnThePlayerLayer()
+	public void TheJetpackParticlesDrawOnThePlayerLayer()
 	{
 		Assert.Contains("sorting layer Player, order -1", Play("level 3"));
 	}
 
 	[Fact]
-	public void Job14_TheWinSceneStartsAppLovinLogsWinShowsAnAdAndEscapeGoesToTheMenu()
+	public void TheWinSceneStartsAppLovinLogsWinShowsAnAdAndEscapeGoesToTheMenu()
 	{
 		string output = Play("level 11", "press Escape");
 		Assert.Contains("AppLovin SDK started\nanalytics: screen Win\nad: AppLovin interstitial shown", output);
